@@ -9,7 +9,7 @@ using System;
 
 namespace LinqCrawler
 {
-	[Table(Name="dbo.TokenSources")]
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.TokenSources")]
 	public class TokenSource : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
@@ -124,8 +124,8 @@ namespace LinqCrawler
 		
 		public Categories_Category()
 		{
-      this._Category = default(EntityRef<Category>);
-      this._Category1 = default(EntityRef<Category>);
+			this._Category = default(EntityRef<Category>);
+			this._Category1 = default(EntityRef<Category>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ChildID", DbType="Decimal(18,0) NOT NULL", IsPrimaryKey=true)]
@@ -284,8 +284,8 @@ namespace LinqCrawler
 		public Categories_Token()
 		{
 			this._Category_Tokens_TokenSources = new EntitySet<Category_Tokens_TokenSource>(new Action<Category_Tokens_TokenSource>(this.attach_Category_Tokens_TokenSources), new Action<Category_Tokens_TokenSource>(this.detach_Category_Tokens_TokenSources));
-      this._Category = default(EntityRef<Category>);
-      this._Token = default(EntityRef<Token>);
+			this._Category = default(EntityRef<Category>);
+			this._Token = default(EntityRef<Token>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Decimal(18,0) NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
@@ -500,8 +500,8 @@ namespace LinqCrawler
 		
 		public Category_Tokens_TokenSource()
 		{
-      this._Categories_Token = default(EntityRef<Categories_Token>);
-      this._TokenSource = default(EntityRef<TokenSource>);
+			this._Categories_Token = default(EntityRef<Categories_Token>);
+			this._TokenSource = default(EntityRef<TokenSource>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Category_TokensID", DbType="Decimal(18,0) NOT NULL", IsPrimaryKey=true)]
