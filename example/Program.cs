@@ -24,7 +24,7 @@ class Program
 				crawler.Category_Tokens_TokenSources.Add(new Category_Tokens_TokenSource { TokenSource = web, AppearancesCount = 4 });
 				crawler.Category_Tokens_TokenSources.Add(new Category_Tokens_TokenSource { TokenSource = mail, AppearancesCount = 1 });
 				linq.Category_Tokens_TokenSources.Add(new Category_Tokens_TokenSource { TokenSource = web, AppearancesCount = 3 });
-				db.GetTable<Categories_Category>().InsertOnSubmit(new Categories_Category { Category = child, Category1 = parent });
+				db.GetTable<Categories_Category>().InsertOnSubmit(new Categories_Category { Child = child, Parent = parent });
 				db.GetTable<Categories_Token>().InsertAllOnSubmit(new[] { crawler, linq });
 				db.SubmitChanges();
 			}
@@ -37,8 +37,8 @@ class Program
 				foreach (var category in db.GetTable<Category>())
 				{
 					Console.WriteLine("category {0}: parents [{1}], children [{2}]", category.ID,
-						String.Join(", ", category.Categories_Categories.Select(link => link.ParentID)),
-						String.Join(", ", category.Categories_Categories1.Select(link => link.ChildID)));
+						String.Join(", ", category.ParentLinks.Select(link => link.ParentID)),
+						String.Join(", ", category.ChildLinks.Select(link => link.ChildID)));
 					foreach (var count in category.Categories_Tokens)
 					{
 						Console.WriteLine("  token {0}: {1} times", count.TokenID, count.AppearancesCount);

@@ -33,8 +33,8 @@ public class AssociationTests
 	[Fact]
 	public void BothEndsOfEveryAssociationStayInStep()
 	{
-		AssertInStep(id => new Category { ID = id }, () => new Categories_Category(), l => l.Category, (l, c) => l.Category = c, c => c.Categories_Categories, l => l.ChildID);
-		AssertInStep(id => new Category { ID = id }, () => new Categories_Category(), l => l.Category1, (l, c) => l.Category1 = c, c => c.Categories_Categories1, l => l.ParentID);
+		AssertInStep(id => new Category { ID = id }, () => new Categories_Category(), l => l.Child, (l, c) => l.Child = c, c => c.ParentLinks, l => l.ChildID);
+		AssertInStep(id => new Category { ID = id }, () => new Categories_Category(), l => l.Parent, (l, c) => l.Parent = c, c => c.ChildLinks, l => l.ParentID);
 		AssertInStep(id => new Category { ID = id }, () => new Categories_Token(), t => t.Category, (t, c) => t.Category = c, c => c.Categories_Tokens, t => t.CategoryID);
 		AssertInStep(id => new Token { ID = id }, () => new Categories_Token(), t => t.Token, (t, k) => t.Token = k, k => k.Categories_Tokens, t => t.TokenID);
 		AssertInStep(id => new Categories_Token { ID = id }, () => new Category_Tokens_TokenSource(), s => s.Categories_Token, (s, t) => s.Categories_Token = t, t => t.Category_Tokens_TokenSources, s => s.Category_TokensID);
@@ -45,10 +45,10 @@ public class AssociationTests
 	public void ForeignKeyCannotBeSetWhileItsReferenceIs()
 	{
 		var link = new Categories_Category { ChildID = 3, ParentID = 4 };
-		link.Category = new Category { ID = 5 };
+		link.Child = new Category { ID = 5 };
 		Assert.Throws<ForeignKeyReferenceAlreadyHasValueException>(() => link.ChildID = 6);
 		link.ParentID = 6;
-		link.Category1 = new Category { ID = 8 };
+		link.Parent = new Category { ID = 8 };
 		Assert.Throws<ForeignKeyReferenceAlreadyHasValueException>(() => link.ParentID = 6);
 		var count = new Categories_Token { Category = new Category(), Token = new Token() };
 		Assert.Throws<ForeignKeyReferenceAlreadyHasValueException>(() => count.CategoryID = 1);

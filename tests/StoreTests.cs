@@ -57,7 +57,7 @@ public class StoreTests : IDisposable
 	{
 		var parent = new Category();
 		var child = new Category();
-		var link = new Categories_Category { Category = child, Category1 = parent };
+		var link = new Categories_Category { Child = child, Parent = parent };
 		this.Save(link);
 		Assert.Equal(new[] { child.ID, parent.ID }, new[] { link.ChildID, link.ParentID });
 		Assert.NotEqual(child.ID, parent.ID);
@@ -65,10 +65,10 @@ public class StoreTests : IDisposable
 		{
 			var readChild = db.GetTable<Category>().Single(category => category.ID == child.ID);
 			var readParent = db.GetTable<Category>().Single(category => category.ID == parent.ID);
-			Assert.Same(readParent, Assert.Single(readChild.Categories_Categories).Category1);
-			Assert.Empty(readChild.Categories_Categories1);
-			Assert.Same(readChild, Assert.Single(readParent.Categories_Categories1).Category);
-			Assert.Empty(readParent.Categories_Categories);
+			Assert.Same(readParent, Assert.Single(readChild.ParentLinks).Parent);
+			Assert.Empty(readChild.ChildLinks);
+			Assert.Same(readChild, Assert.Single(readParent.ChildLinks).Child);
+			Assert.Empty(readParent.ParentLinks);
 		}
 	}
 
@@ -113,7 +113,7 @@ public class StoreTests : IDisposable
 	{
 		var parent = new Category();
 		var child = new Category();
-		this.Save(new Categories_Category { Category = child, Category1 = parent });
+		this.Save(new Categories_Category { Child = child, Parent = parent });
 		Assert.ThrowsAny<DbException>(() => this.Save(new Category(), new Categories_Category { ChildID = child.ID, ParentID = parent.ID }));
 		using (var db = new DataContext(this.connection))
 		{

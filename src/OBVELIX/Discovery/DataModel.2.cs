@@ -118,14 +118,14 @@ namespace LinqCrawler
 		
 		private decimal _ParentID;
 
-		private EntityRef<Category> _Category;
+		private EntityRef<Category> _Child;
 
-		private EntityRef<Category> _Category1;
+		private EntityRef<Category> _Parent;
 		
 		public Categories_Category()
 		{
-			this._Category = default(EntityRef<Category>);
-			this._Category1 = default(EntityRef<Category>);
+			this._Child = default(EntityRef<Category>);
+			this._Parent = default(EntityRef<Category>);
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ChildID", DbType="Decimal(18,0) NOT NULL", IsPrimaryKey=true)]
@@ -139,7 +139,7 @@ namespace LinqCrawler
 			{
 				if ((this._ChildID != value))
 				{
-					if (this._Category.HasLoadedOrAssignedValue)
+					if (this._Child.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -161,7 +161,7 @@ namespace LinqCrawler
 			{
 				if ((this._ParentID != value))
 				{
-					if (this._Category1.HasLoadedOrAssignedValue)
+					if (this._Parent.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
 					}
@@ -172,70 +172,70 @@ namespace LinqCrawler
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category", Storage="_Category", ThisKey="ChildID", OtherKey="ID", IsForeignKey=true)]
-		public Category Category
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category_Child", Storage="_Child", ThisKey="ChildID", OtherKey="ID", IsForeignKey=true)]
+		public Category Child
 		{
 			get
 			{
-				return this._Category.Entity;
+				return this._Child.Entity;
 			}
 			set
 			{
-				Category previousValue = this._Category.Entity;
+				Category previousValue = this._Child.Entity;
 				if (((previousValue != value) 
-							|| (this._Category.HasLoadedOrAssignedValue == false)))
+							|| (this._Child.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Category.Entity = null;
-						previousValue.Categories_Categories.Remove(this);
+						this._Child.Entity = null;
+						previousValue.ParentLinks.Remove(this);
 					}
-					this._Category.Entity = value;
+					this._Child.Entity = value;
 					if ((value != null))
 					{
-						value.Categories_Categories.Add(this);
+						value.ParentLinks.Add(this);
 						this._ChildID = value.ID;
 					}
 					else
 					{
 						this._ChildID = default(decimal);
 					}
-					this.SendPropertyChanged("Category");
+					this.SendPropertyChanged("Child");
 				}
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category1", Storage="_Category1", ThisKey="ParentID", OtherKey="ID", IsForeignKey=true)]
-		public Category Category1
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category_Parent", Storage="_Parent", ThisKey="ParentID", OtherKey="ID", IsForeignKey=true)]
+		public Category Parent
 		{
 			get
 			{
-				return this._Category1.Entity;
+				return this._Parent.Entity;
 			}
 			set
 			{
-				Category previousValue = this._Category1.Entity;
+				Category previousValue = this._Parent.Entity;
 				if (((previousValue != value) 
-							|| (this._Category1.HasLoadedOrAssignedValue == false)))
+							|| (this._Parent.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
 					{
-						this._Category1.Entity = null;
-						previousValue.Categories_Categories1.Remove(this);
+						this._Parent.Entity = null;
+						previousValue.ChildLinks.Remove(this);
 					}
-					this._Category1.Entity = value;
+					this._Parent.Entity = value;
 					if ((value != null))
 					{
-						value.Categories_Categories1.Add(this);
+						value.ChildLinks.Add(this);
 						this._ParentID = value.ID;
 					}
 					else
 					{
 						this._ParentID = default(decimal);
 					}
-					this.SendPropertyChanged("Category1");
+					this.SendPropertyChanged("Parent");
 				}
 			}
 		}

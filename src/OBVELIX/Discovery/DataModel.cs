@@ -18,16 +18,16 @@ namespace LinqCrawler
 		
 		private decimal _ID;
 		
-		private EntitySet<Categories_Category> _Categories_Categories;
+		private EntitySet<Categories_Category> _ParentLinks;
 		
-		private EntitySet<Categories_Category> _Categories_Categories1;
+		private EntitySet<Categories_Category> _ChildLinks;
 		
 		private EntitySet<Categories_Token> _Categories_Tokens;
 		
 		public Category()
 		{
-			this._Categories_Categories = new EntitySet<Categories_Category>(new Action<Categories_Category>(this.attach_Categories_Categories), new Action<Categories_Category>(this.detach_Categories_Categories));
-			this._Categories_Categories1 = new EntitySet<Categories_Category>(new Action<Categories_Category>(this.attach_Categories_Categories1), new Action<Categories_Category>(this.detach_Categories_Categories1));
+			this._ParentLinks = new EntitySet<Categories_Category>(new Action<Categories_Category>(this.attach_ParentLinks), new Action<Categories_Category>(this.detach_ParentLinks));
+			this._ChildLinks = new EntitySet<Categories_Category>(new Action<Categories_Category>(this.attach_ChildLinks), new Action<Categories_Category>(this.detach_ChildLinks));
 			this._Categories_Tokens = new EntitySet<Categories_Token>(new Action<Categories_Token>(this.attach_Categories_Tokens), new Action<Categories_Token>(this.detach_Categories_Tokens));
 		}
 		
@@ -49,29 +49,29 @@ namespace LinqCrawler
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category", Storage="_Categories_Categories", ThisKey="ID", OtherKey="ChildID")]
-		public EntitySet<Categories_Category> Categories_Categories
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category_Child", Storage="_ParentLinks", ThisKey="ID", OtherKey="ChildID")]
+		public EntitySet<Categories_Category> ParentLinks
 		{
 			get
 			{
-				return this._Categories_Categories;
+				return this._ParentLinks;
 			}
 			set
 			{
-				this._Categories_Categories.Assign(value);
+				this._ParentLinks.Assign(value);
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category1", Storage="_Categories_Categories1", ThisKey="ID", OtherKey="ParentID")]
-		public EntitySet<Categories_Category> Categories_Categories1
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Category_Categories_Category_Parent", Storage="_ChildLinks", ThisKey="ID", OtherKey="ParentID")]
+		public EntitySet<Categories_Category> ChildLinks
 		{
 			get
 			{
-				return this._Categories_Categories1;
+				return this._ChildLinks;
 			}
 			set
 			{
-				this._Categories_Categories1.Assign(value);
+				this._ChildLinks.Assign(value);
 			}
 		}
 		
@@ -108,28 +108,28 @@ namespace LinqCrawler
 			}
 		}
 		
-		private void attach_Categories_Categories(Categories_Category entity)
+		private void attach_ParentLinks(Categories_Category entity)
 		{
 			this.SendPropertyChanging();
-			entity.Category = this;
+			entity.Child = this;
 		}
 		
-		private void detach_Categories_Categories(Categories_Category entity)
+		private void detach_ParentLinks(Categories_Category entity)
 		{
 			this.SendPropertyChanging();
-			entity.Category = null;
+			entity.Child = null;
 		}
 		
-		private void attach_Categories_Categories1(Categories_Category entity)
+		private void attach_ChildLinks(Categories_Category entity)
 		{
 			this.SendPropertyChanging();
-			entity.Category1 = this;
+			entity.Parent = this;
 		}
 		
-		private void detach_Categories_Categories1(Categories_Category entity)
+		private void detach_ChildLinks(Categories_Category entity)
 		{
 			this.SendPropertyChanging();
-			entity.Category1 = null;
+			entity.Parent = null;
 		}
 		
 		private void attach_Categories_Tokens(Categories_Token entity)
